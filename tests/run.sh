@@ -13,7 +13,7 @@ check 'copie' 'cmp -s a.txt "$t/a.txt" && cmp -s b.bin "$t/b.bin" && [[ $out == 
 
 mkdir "$t/echecs" && echo ancien > "$t/echecs/b.bin"
 start echecs "$t/absent.txt" "$t/b.bin" "$t/a.txt"
-check 'source absente, cible existante' '[[ $out == *"impossible du fichier $t/absent.txt"*"impossible du fichier $t/b.bin"*Terminé ]] && [[ $(cat b.bin) == ancien ]] && cmp -s a.txt "$t/a.txt"'
+check 'source absente, cible existante' '[[ $out == *"Copie impossible du fichier $t/absent.txt"*"Copie impossible du fichier $t/b.bin"*Terminé ]] && [[ $(cat b.bin) == ancien ]] && cmp -s a.txt "$t/a.txt"'
 
 start sans_liste
 check 'sans Liste.txt' '((rc != 0)) && [[ -z $(ls) ]]'
