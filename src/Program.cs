@@ -28,10 +28,10 @@ namespace Recup_Fichers
                     var file = new FileInfo(ligne);
                     // The name is rebuilt from its stem and extension, giving the same file name
                     // as the source, placed in the current folder.
-                    var toCopy = string.Format("{0}\\{1}{2}", dir, Path.GetFileNameWithoutExtension(file.Name), file.Extension);
+                    var target = string.Format("{0}\\{1}{2}", dir, Path.GetFileNameWithoutExtension(file.Name), file.Extension);
                     // Without overwrite, an existing target throws and is reported as a failed
                     // copy.
-                    File.Copy(ligne, toCopy);
+                    File.Copy(ligne, target);
                 }
                 catch (Exception)
                 {
